@@ -44,6 +44,9 @@ public class ReturnToHomeButtonControl : ButtonControl
         //ボタン押下後、無効化
         SwitchBtnEnabled(false);
 
+        //ポーズ中に押された時も時間を戻す
+        Time.timeScale = 1;
+
         //メインシーンで発生したお金を削除
         mainSceneGameCont.GetComponent<MainSceneGameControl>().DestroyMoney();
 

@@ -22,7 +22,7 @@ public class ScoreControl : MonoBehaviour
     private void Start()
     {
         //ゲームコントロールを探す
-        gameCont = GameObject.Find("MainGameControl");
+        gameCont = GameObject.Find(Name.MAIN_SCENE_GAME_CONT);
     }
 
     /// <summary>
