@@ -26,6 +26,37 @@ public static class Play {
         return host;
     }
 
+    /// <summary>The battle with no waves of its own, for one enemy at a time.</summary>
+    public static Host QuietBattle(string prefs = "", int seed = 1) {
+        Host host = Battle(prefs, seed);
+        Get<EnemyGroupInsControl>(Name.ENEMY_GROUP_INS_CONT).enabled = false;
+        return host;
+    }
+
+    /// <summary>An enemy prefab of EnemyCharaManagement copied where a spawn marker would put it.</summary>
+    public static GameObject Spawn(string name, float x, float z) {
+        GameObject prefab = Get<EnemyCharaManagement>(Name.ENEMY_CHARA_MANA).GetEnemyChara(name);
+        return UnityEngine.Object.Instantiate(prefab, new Vector3(x, 0f, z), Quaternion.identity);
+    }
+
+    /// <summary>Every enemy on the field takes a fatal blow.</summary>
+    public static void KillAll() {
+        foreach (GameObject enemy in GameObject.FindGameObjectsWithTag(Tag.ENEMY_TAG)) {
+            enemy.GetComponent<EnemyCharaControl>().SetHp(0f);
+        }
+    }
+
+    /// <summary>Runs frame by frame until the condition holds; false if it does not within the time.</summary>
+    public static bool WaitFor(Host host, float seconds, Func<bool> condition) {
+        for (float t = 0f; t < seconds; t += Engine.FRAME_TIME) {
+            if (condition()) {
+                return true;
+            }
+            host.Wait(Engine.FRAME_TIME);
+        }
+        return condition();
+    }
+
     public static T Get<T>(string name) {
         return Host.Get(name).GetComponent<T>();
     }
