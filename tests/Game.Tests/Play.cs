@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -55,6 +56,26 @@ public static class Play {
             host.Wait(Engine.FRAME_TIME);
         }
         return condition();
+    }
+
+    /// <summary>Boss group i of EnemyGroupInsControl (goblin, golem, slime, bat, skeleton) brought in as its wave would.</summary>
+    public static void BossWave(int i) {
+        EnemyGroupInsControl ins = Get<EnemyGroupInsControl>(Name.ENEMY_GROUP_INS_CONT);
+        GameObject[] groups = (GameObject[])typeof(EnemyGroupInsControl)
+            .GetField("bossEnemyGroupArray", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(ins);
+        UnityEngine.Object.Instantiate(groups[i]);
+        ins.SetBossExistFlg(true);
+    }
+
+    /// <summary>The live enemies with this prefab name.</summary>
+    public static List<GameObject> Enemies(string name) {
+        List<GameObject> found = new List<GameObject>();
+        foreach (GameObject enemy in GameObject.FindGameObjectsWithTag(Tag.ENEMY_TAG)) {
+            if (enemy.name == name + Name.CLONE) {
+                found.Add(enemy);
+            }
+        }
+        return found;
     }
 
     public static T Get<T>(string name) {
