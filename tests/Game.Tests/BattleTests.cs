@@ -128,8 +128,13 @@ public class BattleTests {
         Assert.True(arrowHit);
         Assert.DoesNotContain("damage", host.Sounds);
         Assert.Equal(4f, HpOf(goblin));
-        Assert.True(Play.WaitFor(host, 5f, () => goblin == null));
+        Assert.True(Play.WaitFor(host, 5f, () => HpOf(goblin) <= 0f));
         Assert.Contains("damage", host.Sounds);
+        host.Wait(1f);
+        // It shrinks, and pays once the death wait is over.
+        Assert.True(goblin.transform.localScale.x < 0.8f);
+        Assert.Contains("pending 0", host.Screen());
+        Assert.True(Play.WaitFor(host, 1.5f, () => goblin == null));
         string screen = host.Screen();
         Assert.Contains("ArcherKnight Lv1 exp 1/10", screen);
         Assert.Contains("SwordKnight Lv1 exp 0/10", screen);

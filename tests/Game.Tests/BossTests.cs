@@ -113,7 +113,7 @@ public class BossTests {
         // The sword knight faces it: 30 damage at level 1 sends it back.
         float nearest = 20f;
         Assert.True(Play.WaitFor(host, 15f, () => {
-            nearest = Mathf.Abs(boss.transform.position.z) < nearest ? boss.transform.position.z : nearest;
+            nearest = System.Math.Min(nearest, boss.transform.position.z);
             return boss.transform.position.z > nearest + 2f;
         }));
         Assert.False(SomeoneOnTheTableDied());
