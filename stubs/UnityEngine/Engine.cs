@@ -265,7 +265,7 @@ namespace UnityEngine {
         }
 
         /// <summary>Calls the method on every behaviour of the object that has one, as SendMessage does.</summary>
-        public static void SendMessage(GameObject obj, string function) {
+        private static void SendMessage(GameObject obj, string function) {
             foreach (Component component in obj.components.ToArray()) {
                 if (component is MonoBehaviour behaviour && !behaviour.destroyed) {
                     Send(behaviour, function);

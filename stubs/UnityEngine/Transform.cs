@@ -56,11 +56,6 @@ namespace UnityEngine {
             set { localRotationValue = Quaternion.Euler(value); }
         }
 
-        public Vector3 eulerAngles {
-            get { return rotation.eulerAngles; }
-            set { rotation = Quaternion.Euler(value); }
-        }
-
         public Vector3 forward {
             get { return rotation * Vector3.forward; }
         }
