@@ -43,8 +43,7 @@ public class Host {
         Call(button.ButtonDown, name);
         Wait(seconds);
         Call(button.ButtonUp, name);
-        UnityEngine.UI.Button uiButton = button.GetComponent<UnityEngine.UI.Button>();
-        if (!uiButton.enabled || !uiButton.interactable) {
+        if (!TakesClick(button.gameObject)) {
             return false;
         }
         Call(button.ButtonClick, name);
@@ -84,6 +83,12 @@ public class Host {
             return false;
         }
         return NearestCanvas(obj).enabled;
+    }
+
+    /// <summary>Its Button is enabled and interactable, so a tap that reaches it is a click.</summary>
+    private static bool TakesClick(GameObject obj) {
+        UnityEngine.UI.Button button = obj.GetComponent<UnityEngine.UI.Button>();
+        return button.enabled && button.interactable;
     }
 
     private static Canvas NearestCanvas(GameObject obj) {
@@ -149,8 +154,7 @@ public class Host {
             if (text != null && text.enabled) {
                 line.Append(" " + item.name + "='" + text.text + "'");
             } else if (item.GetComponent<ButtonControl>() != null) {
-                UnityEngine.UI.Button button = item.GetComponent<UnityEngine.UI.Button>();
-                if (IsReached(item) && button.enabled && button.interactable) {
+                if (IsReached(item) && TakesClick(item)) {
                     line.Append(" [" + item.name + "]");
                 }
             } else if (image != null && image.enabled) {
