@@ -71,11 +71,12 @@ public class VideoButtonControl : ButtonControl {
 	* リワード広告再生
 	*/
 	private void ShowRewardedAd() {
-		// If no ad is ready nothing is shown and OnResult never runs, so the button stays hidden
-		// and the sound stays muted.
+		// If no ad is ready nothing is shown, and that counts as a failed showing.
 		if (Advertisement.IsReady()) {
 			var options = new ShowOptions { resultCallback = OnResult };
 			Advertisement.Show(options);
+		} else {
+			OnResult(ShowResult.Failed);
 		}
 	}
 

@@ -1,6 +1,6 @@
-// Stand-in for the ad service (UnityEngine.Advertisements): no ad network here. An ad is always
-// ready; Show records the showing and reports what the viewer did: Finished, unless a test sets
-// viewerResult to Skipped or Failed.
+// Stand-in for the ad service (UnityEngine.Advertisements): no ad network here. An ad is ready
+// unless a test clears ready; Show records the showing and reports what the viewer did: Finished,
+// unless a test sets viewerResult to Skipped or Failed.
 using System;
 
 namespace UnityEngine.Advertisements {
@@ -19,14 +19,16 @@ namespace UnityEngine.Advertisements {
 
         public static ShowResult viewerResult = ShowResult.Finished;
         public static int shownCount;
+        public static bool ready = true;
 
         internal static void Reset() {
             viewerResult = ShowResult.Finished;
             shownCount = 0;
+            ready = true;
         }
 
         public static bool IsReady() {
-            return true;
+            return ready;
         }
 
         public static void Show(ShowOptions options) {

@@ -291,16 +291,19 @@ public class BattleTests {
     }
 
     [Fact]
-    public void ASkippedOrFailedVideoBanksNothing() {
+    public void ASkippedFailedOrMissingVideoBanksNothingAndGivesTheSoundBack() {
         Host host = LostWithCoins();
-        foreach (ShowResult result in new[] { ShowResult.Skipped, ShowResult.Failed }) {
+        foreach (ShowResult result in new[] { ShowResult.Skipped, ShowResult.Failed, ShowResult.Failed }) {
             Advertisement.viewerResult = result;
+            // The last time no ad is ready to show.
+            Advertisement.ready = Advertisement.shownCount < 2;
             Assert.True(host.Click("VideoButton"));
             host.Wait(0.1f);
             string screen = host.Screen();
             Assert.Contains("money 10 | pending 2 | music main | muted no", screen);
             Assert.Contains("<LoseMoneyCommentFrame> [VideoButton]", screen);
         }
+        Assert.Equal(2, Advertisement.shownCount);
         Play.NoErrors();
     }
 
