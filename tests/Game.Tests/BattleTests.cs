@@ -293,10 +293,10 @@ public class BattleTests {
     [Fact]
     public void ASkippedFailedOrMissingVideoBanksNothingAndGivesTheSoundBack() {
         Host host = LostWithCoins();
-        foreach (ShowResult result in new[] { ShowResult.Skipped, ShowResult.Failed, ShowResult.Failed }) {
+        // The last time no ad is ready; were one shown anyway, its viewer would finish it.
+        foreach ((bool ready, ShowResult result) in new[] { (true, ShowResult.Skipped), (true, ShowResult.Failed), (false, ShowResult.Finished) }) {
+            Advertisement.ready = ready;
             Advertisement.viewerResult = result;
-            // The last time no ad is ready to show.
-            Advertisement.ready = Advertisement.shownCount < 2;
             Assert.True(host.Click("VideoButton"));
             host.Wait(0.1f);
             string screen = host.Screen();
