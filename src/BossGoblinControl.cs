@@ -27,7 +27,7 @@ public class BossGoblinControl : EnemyCharaControl {
 	/// <summary>
 	/// 攻撃する位置
 	/// </summary>
-	const float ATAAK_POS = 5;
+	const float ATTACK_POS = 5;
 	/// <summary>
 	/// 呼ぶ待ち時間最小
 	/// </summary>
@@ -275,7 +275,7 @@ public class BossGoblinControl : EnemyCharaControl {
 		// 敵の位置のZ軸を取得
 		float differencePos = Mathf.Abs(myPos - targetPos.z);
 		// 自分の位置とプレイヤーのZ軸の差が規定値以下の場合
-		if (differencePos <= ATAAK_POS) {
+		if (differencePos <= ATTACK_POS) {
 			// Only the Z distance is compared, so the boss counts as in range at any X offset.
 			return true;
 		}

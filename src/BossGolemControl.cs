@@ -34,7 +34,7 @@ public class BossGolemControl : EnemyCharaControl {
 	/// <summary>
 	/// 攻撃位置
 	/// </summary>
-	const float ATAAK_POS = 2;
+	const float ATTACK_POS = 2;
 	/// <summary>
 	/// ジャンプフラグ
 	/// </summary>
@@ -152,7 +152,7 @@ public class BossGolemControl : EnemyCharaControl {
 		// HPが 0以上の場合
 		if (0 < hp) {
 			// 近い岩を取得する
-			GameObject stone = GetNearStore();
+			GameObject stone = GetNearStone();
 
 			// 近い岩がない場合
 			if (stone == null) {
@@ -276,7 +276,7 @@ public class BossGolemControl : EnemyCharaControl {
 						waitTime -= Time.deltaTime;
 					} else {
 						// 岩の方向に回転
-						LookSotne (stone);
+						LookStone (stone);
 						// 攻撃していない場合
 						if (!IsAttack (stone)) {
 							// 前方に移動
@@ -348,7 +348,7 @@ public class BossGolemControl : EnemyCharaControl {
 	/// 最も近い岩を取得する
 	/// </summary>
 	/// <returns>最も近い岩</returns>
-	GameObject GetNearStore() {
+	GameObject GetNearStone() {
 		// 目的との距離を入れる変数
 		float distance = 0;
 		// 最も近い距離の変数
@@ -442,7 +442,7 @@ public class BossGolemControl : EnemyCharaControl {
 	/// 体の位置を設定する
 	/// </summary>
 	/// <param name="stone">岩.</param>
-	protected void LookSotne(GameObject stone) {
+	protected void LookStone(GameObject stone) {
 		// 自分の位置
 		Vector3 myPos = transform.position;
 
@@ -474,7 +474,7 @@ public class BossGolemControl : EnemyCharaControl {
 		float differencePosX = Mathf.Abs(myPosX - stonePosX);
 
 		// 自分の位置と岩のZ軸、X軸の差が規定値以下の場合
-		if (differencePosZ <= ATAAK_POS && differencePosX <= ATAAK_POS) {
+		if (differencePosZ <= ATTACK_POS && differencePosX <= ATTACK_POS) {
 			// In range only when the golem is within 2 units of the stone on both X and Z.
 			return true;
 		}

@@ -49,7 +49,7 @@ public class BossSkeletonControl : EnemyCharaControl {
 	/// <summary>
 	/// 攻撃位置
 	/// </summary>
-	const float ATAAK_POS = 5;
+	const float ATTACK_POS = 5;
 	/// <summary>
 	/// ダメージを受けたHP
 	/// </summary>
@@ -285,7 +285,7 @@ public class BossSkeletonControl : EnemyCharaControl {
 		// 敵の位置のZ軸を取得
 		float differencePos = Mathf.Abs(myPos - targetPos.z);
 		// 自分の位置とプレイヤーのZ軸の差が規定値以下の場合
-		if (differencePos <= ATAAK_POS) {
+		if (differencePos <= ATTACK_POS) {
 			// Only the Z distance to the target is compared.
 			return true;
 		}

@@ -88,7 +88,7 @@ public class KnightControl : MonoBehaviour {
 			levelUpExp += Value.LEVEL_UP_EXP;
 			GameObject levelUpEffectIns = Instantiate(levelUpEffect);
 			levelUpEffectIns.transform.position = transform.position;
-			seCont.GetComponent<SeControl>().LvelUpSePlay();
+			seCont.GetComponent<SeControl>().LevelUpSePlay();
 		}
 	}
 

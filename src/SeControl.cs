@@ -191,7 +191,7 @@ public class SeControl : MonoBehaviour {
     }
 
     /** 剣レベルアップSE再生 **/
-    public void LvelUpSePlay(){
+    public void LevelUpSePlay(){
         //剣レベルアップSE再生待ち時間が0以下の時
         if(levelUpSeWaitTime <= 0.0){
             //剣レベルアップSEを鳴らす

@@ -17,7 +17,7 @@ public class SlimeControl : EnemyCharaControl
     /// <summary>
     /// 生成方向 空白
     /// </summary>
-    private const string ENMTY = "";
+    private const string EMPTY = "";
     /// <summary>
     /// 分裂トリガー
     /// </summary>
