@@ -155,7 +155,7 @@ public class BossGoblinControl : EnemyCharaControl {
 					// 呼ぶ時間を初期化する
 					callTime = CALL_TIME;
 					// 敵キャラをインスタンス化
-					GameObject enemyCharaGroup = Instantiate (enemyGroupArray [UnityEngine.Random.Range (0, enemyGroupArray.Length)]);
+					Instantiate (enemyGroupArray [UnityEngine.Random.Range (0, enemyGroupArray.Length)]);
 				}
 			}
 
@@ -291,9 +291,7 @@ public class BossGoblinControl : EnemyCharaControl {
 	float GetCallWaitTime() {
 		// Random.Range with float arguments can return either bound, so the wait lies from 10 to
 		// 15 seconds inclusive.
-		float min = CALL_WAIT_TIME_MIN;
-		float max = CALL_WAIT_TIME_MAX;
-		return UnityEngine.Random.Range (min, max);
+		return UnityEngine.Random.Range (CALL_WAIT_TIME_MIN, CALL_WAIT_TIME_MAX);
 	}
 
 	//======================================================

@@ -385,16 +385,14 @@ public class BossGolemControl : EnemyCharaControl {
 		// トップかボタンか
 		if (0 <= myPos.z) {
 			// ランダムに岩グループを1体選択し、インスタンス化する
-			int randmNum = stoneGroupTopArray.Length;
 			// Range with int arguments excludes the upper bound, so the index stays valid; an
 			// empty array would throw.
-			randmNum = UnityEngine.Random.Range (0, randmNum);
+			int randmNum = UnityEngine.Random.Range (0, stoneGroupTopArray.Length);
 			Instantiate (stoneGroupTopArray[randmNum]);
 		} else {
 			// ランダムに岩グループを1体選択し、インスタンス化する
-			int randmNum = stoneGroupButtomArray.Length;
 			// The same index rule applies to the bottom array.
-			randmNum = UnityEngine.Random.Range (0, randmNum);
+			int randmNum = UnityEngine.Random.Range (0, stoneGroupButtomArray.Length);
 			Instantiate (stoneGroupButtomArray[randmNum]);
 		}
 	}

@@ -118,8 +118,7 @@ public class EnemyGroupInsControl : MonoBehaviour {
     private int GetInsRan() {
         int max = GetMax();
         // The int Random.Range excludes its upper bound, so the +1 makes max a possible index.
-        int ran = Random.Range(0, max + 1);
-        return ran;
+        return Random.Range(0, max + 1);
     }
 
     private int GetMax() {
@@ -135,24 +134,21 @@ public class EnemyGroupInsControl : MonoBehaviour {
     }
 
     private bool IsBossIns() {
-        int multiple = Value.BOSS_INS_MULTIPLE;
-        if (insNum % multiple == 0) {
+        if (insNum % Value.BOSS_INS_MULTIPLE == 0) {
             return true;
         }
         return false;
     }
 
     private bool IsLevelUp() {
-        int multiple = Value.LEVEL_UP_MULTIPLE;
-        if (insNum % multiple == 0) {
+        if (insNum % Value.LEVEL_UP_MULTIPLE == 0) {
             return true;
         }
         return false;
     }
 
     private bool IsNextBossIns() {
-        int multiple = Value.NEXT_BOSS_INS_MULTIPLE;
-        if (insNum % multiple == 0) {
+        if (insNum % Value.NEXT_BOSS_INS_MULTIPLE == 0) {
             return true;
         }
         return false;

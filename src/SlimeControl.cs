@@ -302,9 +302,7 @@ public class SlimeControl : EnemyCharaControl
         scale.x -= minusScale;
         scale.y -= minusScale;
         scale.z -= minusScale;
-
-        Vector3 childSlimeScale = scale;
-        return childSlimeScale;
+        return scale;
     }
     /// <summary>
     /// 子スライムのコライダーサイズ取得
