@@ -344,7 +344,7 @@ public class BossBatControl : EnemyCharaControl
         transform.rotation = Quaternion.Slerp(
             transform.rotation,
             Quaternion.LookRotation((targetTransform - thisTransform).normalized),
-            BACK_SPEED
+            10.0f
         );
     }
     /// <summary>

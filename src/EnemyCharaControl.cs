@@ -227,11 +227,11 @@ public class EnemyCharaControl : MonoBehaviour {
     /// </summary>
     protected void PlusMainSceneMoney() {
         string money = statusCont.GetComponent<StatusControl>().GetMainSceneMoney();
-        ulong over = System.UInt64.Parse(money);
-        over += enemyMoney;
+        ulong mainSceneMoney = System.UInt64.Parse(money);
+        mainSceneMoney += enemyMoney;
         // Zeroing enemyMoney stops the same reward being added twice.
         enemyMoney = 0;
-        statusCont.GetComponent<StatusControl>().SetMainSceneMoney(over.ToString());
+        statusCont.GetComponent<StatusControl>().SetMainSceneMoney(mainSceneMoney.ToString());
     }
 
     protected void PlusExp() {

@@ -110,7 +110,7 @@ public class EnemyGroupInsControl : MonoBehaviour {
         insNum++;
         // Once insNum reaches (boss count − 1) × 10, it goes back to BOSS_INS_NUM + 1; with 5
         // bosses that is 40. The late-game range and cycle keep repeating.
-        if ((bossEnemyGroupArray.Length - 1) * 10 <= insNum) {
+        if ((bossEnemyGroupArray.Length - 1) * Value.BOSS_INS_MULTIPLE <= insNum) {
             insNum = Value.BOSS_INS_NUM + 1;
         }
     }
