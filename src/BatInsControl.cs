@@ -21,11 +21,10 @@ public class BatInsControl : EnemyCharaInsControl {
             enemyChara = enemyCharaMana.GetComponent<EnemyCharaManagement>().GetEnemyChara(enemyCharaName);
             // The settings are written to the stored prefab asset itself before it is
             // instantiated, so the copy inherits them.
-            GameObject ins = enemyChara;
-            ins.transform.position = transform.position;
-            ins.GetComponent<BatManagement>().SetRightRotationFlg(rightRotationFlg);
-            ins.transform.localEulerAngles = transform.localEulerAngles;
-            Instantiate(ins);
+            enemyChara.transform.position = transform.position;
+            enemyChara.GetComponent<BatManagement>().SetRightRotationFlg(rightRotationFlg);
+            enemyChara.transform.localEulerAngles = transform.localEulerAngles;
+            Instantiate(enemyChara);
             Destroy(gameObject);
         }
     }

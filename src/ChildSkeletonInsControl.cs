@@ -16,10 +16,9 @@ public class ChildSkeletonInsControl : EnemyCharaInsControl {
         // enemyChara holds the prefab, which stays non-null, so one copy is made.
         if (enemyChara == null) {
             enemyChara = enemyCharaMana.GetComponent<EnemyCharaManagement>().GetEnemyChara(enemyCharaName);
-            GameObject ins = enemyChara;
-            ins.transform.position = transform.position;
-            ins.transform.localEulerAngles = transform.localEulerAngles;
-            Instantiate(ins);
+            enemyChara.transform.position = transform.position;
+            enemyChara.transform.localEulerAngles = transform.localEulerAngles;
+            Instantiate(enemyChara);
         }
     }
 

@@ -18,9 +18,8 @@ public class EnemyCharaInsControl : MonoBehaviour {
         if (enemyChara == null) {
             // A name that is not in EnemyCharaManagement gives null here.
             enemyChara = enemyCharaMana.GetComponent<EnemyCharaManagement>().GetEnemyChara(enemyCharaName);
-            GameObject ins = enemyChara;
-            ins.transform.position = transform.position;
-            Instantiate(ins);
+            enemyChara.transform.position = transform.position;
+            Instantiate(enemyChara);
             Destroy(gameObject);
         }
     }

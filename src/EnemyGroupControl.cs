@@ -17,11 +17,11 @@ public class EnemyGroupControl : MonoBehaviour {
             childFlg = true;
             mainObjGroup.GetComponent<MainObjControl>().SetChild(gameObject);
         }
-        int eneminum = 0;
+        int childNum = 0;
         foreach (Transform childTransform in transform) {
-            eneminum++;
+            childNum++;
         }
-        if (eneminum <= 0) {
+        if (childNum <= 0) {
             Destroy(gameObject);
         }
     }

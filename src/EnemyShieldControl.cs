@@ -1,7 +1,5 @@
 using UnityEngine;
 
-using UnityEngine;
-
 /// <summary>
 /// Plays a deflect sound when an arrow touches an enemy's shield.
 /// </summary>

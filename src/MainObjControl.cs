@@ -35,8 +35,8 @@ public class MainObjControl : MonoBehaviour {
 	private void DestroyChild() {
 		// Destroy is deferred to the end of the frame, so iterating the children while destroying
 		// them does not skip any.
-		foreach (Transform n in transform) {
-			Destroy(n.gameObject);
+		foreach (Transform child in transform) {
+			Destroy(child.gameObject);
 		}
 	}
 

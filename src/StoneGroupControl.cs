@@ -6,11 +6,11 @@ using UnityEngine;
 public class StoneGroupControl : MonoBehaviour {
 
     private void Update() {
-        int eneminum = 0;
+        int childNum = 0;
         foreach (Transform childTransform in transform) {
-            eneminum++;
+            childNum++;
         }
-        if (eneminum <= 0) {
+        if (childNum <= 0) {
             Destroy(gameObject);
         }
     }
